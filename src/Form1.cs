@@ -179,6 +179,13 @@ namespace BrameNia
             using (Process lPro = new Process())
             {
                 lPro.StartInfo.FileName = aFileName;
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    // Mono's shell execute does not run the desktop's opener itself, and the
+                    // opener is not Mono, so it cannot resolve the backslashes of the candidates.
+                    lPro.StartInfo.FileName = "xdg-open";
+                    lPro.StartInfo.Arguments = "\"" + aFileName.Replace('\\', '/') + "\"";
+                }
 
                 Cursor lOldCursor = Cursor.Current;
                 try

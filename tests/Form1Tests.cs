@@ -176,6 +176,35 @@ namespace BrameNia.Tests
             StringAssert.EndsWith("Error: XML source file not found.\nProcessing failed.\n", Log());
         }
 
+        [Test]
+        public void SaveLog_WritesColouredRtfAndOpensIt()
+        {
+            Get<Button>("uxValidateXML").PerformClick();
+            string lSaved = Path.Combine(mDir, "log.rtf");
+            AnswerDialog(aDialog => FillAndClick(aDialog, lSaved, "Save"));
+            Get<Button>("uxSaveLog").PerformClick();
+            Assert.AreEqual(lSaved, Opened());
+            string lRtf = File.ReadAllText(lSaved);
+            StringAssert.StartsWith(@"{\rtf", lRtf);
+            StringAssert.Contains("Processing failed.", lRtf);
+            StringAssert.Contains(@"\red255\green0\blue0", lRtf);
+        }
+
+        [Test]
+        public void ClickingTheXMLPrompt_OpensTheChosenFile()
+        {
+            Get<ComboBox>("uxXMLSourceFile").Text = mDir + @"\a b.xml";
+            Click("uxXMLSourceFilePrompt");
+            Assert.AreEqual(mDir + "/a b.xml", Opened());
+        }
+
+        [Test]
+        public void ClickingTheLink_OpensTheMakersPage()
+        {
+            Click("uxVelvoMexURL");
+            Assert.AreEqual("https://www.velvomex.example/othersoftware/", Opened());
+        }
+
         private T Get<T>(string aName) where T : Control
         {
             return (T)mForm.Controls[aName];
