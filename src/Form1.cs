@@ -77,16 +77,29 @@ namespace BrameNia
             if (File.Exists(uxXMLSourceFile.Text) && File.Exists(uxXSDSourceFile.Text))
             {
                 XmlReaderSettings lSettings = new XmlReaderSettings();
-                // The schema is registered under a fixed target namespace, so the chosen XSD has
-                // to declare that same namespace.
-                lSettings.Schemas.Add("http://drives.colorado.gov/dr3447a", uxXSDSourceFile.Text);
-                lSettings.ValidationType = ValidationType.Schema;
-                // With a handler attached, schema violations are reported through the callback
-                // instead of being thrown. Only malformed XML or I/O failures reach the catch
-                // below.
-                lSettings.ValidationEventHandler += SettingsValidationEventHandler;
+                XmlReader lReader;
+                // Add throws for a schema that is malformed or declares another namespace, and
+                // Create for one that does not compile, so either leaves nothing to validate with.
+                try
+                {
+                    // The schema is registered under a fixed target namespace, so the chosen XSD has
+                    // to declare that same namespace.
+                    lSettings.Schemas.Add("http://drives.colorado.gov/dr3447a", uxXSDSourceFile.Text);
+                    lSettings.ValidationType = ValidationType.Schema;
+                    // With a handler attached, schema violations are reported through the callback
+                    // instead of being thrown. Only malformed XML or I/O failures reach the catch
+                    // around Read below.
+                    lSettings.ValidationEventHandler += SettingsValidationEventHandler;
 
-                XmlReader lReader = XmlReader.Create(uxXMLSourceFile.Text, lSettings);
+                    lReader = XmlReader.Create(uxXMLSourceFile.Text, lSettings);
+                }
+                catch (Exception ex)
+                {
+                    WriteToValidationLog("EXCEPTION: "+ex.Message, Color.Magenta, 2);
+                    WriteToValidationLog("Processing failed.", Color.Red, 1);
+                    return;
+                }
+
                 try
                 {
                     WriteToValidationLog("Processing started.", Color.Black, 1);

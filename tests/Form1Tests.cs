@@ -164,7 +164,7 @@ namespace BrameNia.Tests
         }
 
         [Test]
-        public void MissingFiles_AreLoggedAndProcessingFails()
+        public void MissingFilesAndBadSchemas_AreLoggedAndProcessingFails()
         {
             Get<ComboBox>("uxXMLSourceFile").Text = Path.Combine(mDir, "none.xml");
             Get<Button>("uxValidateXML").PerformClick();
@@ -174,6 +174,16 @@ namespace BrameNia.Tests
             Get<ComboBox>("uxXSDSourceFile").Text = WriteFile("m.xsd", cSchema);
             Get<Button>("uxValidateXML").PerformClick();
             StringAssert.EndsWith("Error: XML source file not found.\nProcessing failed.\n", Log());
+
+            // Another namespace fails in Add, an undeclared type in Create.
+            Get<ComboBox>("uxXMLSourceFile").Text = WriteFile("m.xml", "<r/>");
+            foreach (string lSchema in new[] { cSchema.Replace("dr3447a", "other"), cSchema.Replace("xs:int", "xs:nope") })
+            {
+                File.WriteAllText(Path.Combine(mDir, "m.xsd"), lSchema);
+                Get<Button>("uxValidateXML").PerformClick();
+                StringAssert.EndsWith("\n\nProcessing failed.\n", Log());
+                Assert.AreEqual(Color.Magenta, ColorOf("EXCEPTION: "));
+            }
         }
 
         [Test]
