@@ -179,7 +179,7 @@ namespace BrameNia.Tests
             Get<ComboBox>("uxXMLSourceFile").Text = WriteFile("m.xml", "<r/>");
             foreach (string lSchema in new[] { cSchema.Replace("dr3447a", "other"), cSchema.Replace("xs:int", "xs:nope") })
             {
-                File.WriteAllText(Path.Combine(mDir, "m.xsd"), lSchema);
+                WriteFile("m.xsd", lSchema);
                 Get<Button>("uxValidateXML").PerformClick();
                 StringAssert.EndsWith("\n\nProcessing failed.\n", Log());
                 Assert.AreEqual(Color.Magenta, ColorOf("EXCEPTION: "));
