@@ -156,7 +156,7 @@ namespace BrameNia
             this.uxSaveLog.TabIndex = 9;
             this.uxSaveLog.Text = "Save log";
             this.uxSaveLog.UseVisualStyleBackColor = true;
-            this.uxSaveLog.Click += new System.EventHandler(this.button1_Click);
+            this.uxSaveLog.Click += new System.EventHandler(this.uxSaveLog_Click);
             // 
             // uxSkipBlankValueErrors
             // 

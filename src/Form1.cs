@@ -285,7 +285,7 @@ namespace BrameNia
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void uxSaveLog_Click(object sender, EventArgs e)
         {
             SaveFileDialog lSaveFileDialog = new SaveFileDialog();
             lSaveFileDialog.Title = "Save log to RTF file";
