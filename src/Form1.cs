@@ -200,7 +200,6 @@ namespace BrameNia
                     lPro.StartInfo.Arguments = "\"" + aFileName.Replace('\\', '/') + "\"";
                 }
 
-                Cursor lOldCursor = Cursor.Current;
                 try
                 {
                     Cursor.Current = Cursors.WaitCursor;
